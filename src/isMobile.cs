@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class isMobile : MonoBehaviour
+{
+    // Start is called once before the first execution of Update after the MonoBehaviour is created
+    void Start()
+    {
+        if(SystemInfo.deviceType == DeviceType.Handheld) // Verifica se é celular
+        {
+            gameObject.SetActive(false);
+        }
+        else
+        {
+            gameObject.SetActive(false);
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
