@@ -125,7 +125,7 @@ public class ConfirmarQuit : MonoBehaviour
         PlayerPrefs.SetInt("mercadoCompleta", 0);
         PlayerPrefs.SetInt("ilhaCompleta", 0);
         PlayerPrefs.SetInt("temploCompleta", 0);
-        PlayerPrefs.SetString("Volume", "0.2");
+        PlayerPrefs.SetString("volume", "0.2");
 
         PlayerPrefs.SetString("musicaAtual", "");
         PlayerPrefs.SetInt("mudarMusica", 0);

@@ -281,7 +281,7 @@ public class novoJogo : MonoBehaviour, IPointerDownHandler
         PlayerPrefs.SetInt("temploCompleta", 0);
 
         
-        PlayerPrefs.SetString("Volume", "0.2");
+        PlayerPrefs.SetString("volume", "0.2");
         PlayerPrefs.SetString("musicaAtual", "");
         PlayerPrefs.SetInt("mudarMusica", 0);
 

@@ -208,7 +208,7 @@ public class novoJogo2 : MonoBehaviour
         PlayerPrefs.SetInt("temploCompleta", 0);
 
         
-        PlayerPrefs.SetString("Volume", "0.2");
+        PlayerPrefs.SetString("volume", "0.2");
         PlayerPrefs.SetString("musicaAtual", "");
         PlayerPrefs.SetInt("mudarMusica", 0);
 
