@@ -1,5 +1,5 @@
 // Stand-in for the Unity player: the host's part that runs the scripts. It is not Unity's code:
-// a frame loop (Start, Update, coroutines, tweens, LateUpdate, OnGUI, then end-of-frame destroys
+// a frame loop (async scene loads, Start, Update, coroutines, tweens, LateUpdate, OnGUI, then end-of-frame destroys
 // and scene loads), mouse, hover, axes and touches given by the host, and scripts' messages called
 // by name as the player calls them. Reset() gives a fresh world; PlayerPrefs are left alone.
 using System;
@@ -62,6 +62,11 @@ namespace UnityEngine
             time += Time.deltaTime;
             axes = nextAxes; nextAxes = new Dictionary<string, float>();
             touches = nextTouches; nextTouches = new Touch[0];
+            foreach (var load in loads.ToArray())
+            {
+                if (load.progress < 0.9f) load.progress = Math.Min(0.9f, load.progress + 0.3f);
+                else if (load.allowSceneActivation) { loads.Remove(load); LoadNow(load.sceneName); load.progress = 1; load.isDone = true; }
+            }
             DispatchMouse();
 
             foreach (var b in Behaviours())
@@ -83,11 +88,6 @@ namespace UnityEngine
 
             foreach (var go in pendingDestroy.ToArray()) DestroyNow(go);
             pendingDestroy.Clear();
-            foreach (var load in loads.ToArray())
-            {
-                if (load.progress < 0.9f) load.progress = Math.Min(0.9f, load.progress + 0.3f);
-                else if (load.allowSceneActivation) { loads.Remove(load); LoadNow(load.sceneName); load.progress = 1; load.isDone = true; }
-            }
             if (pendingScene != null) { var name = pendingScene; pendingScene = null; LoadNow(name); }
             mouseDown = mouseUp = false;
         }
