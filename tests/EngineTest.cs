@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Reflection;
+using TMPro;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -9,9 +13,11 @@ using Xunit;
 /// <summary>Each test starts in a fresh world with empty PlayerPrefs saved to a temporary file.</summary>
 public abstract class EngineTest
 {
+    protected static readonly string arquivoPrefs = Path.Combine(Path.GetTempPath(), "jogo-tests-prefs.txt");
+
     protected EngineTest()
     {
-        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "jogo-tests-prefs.txt"));
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", arquivoPrefs);
         PlayerPrefs.DeleteAll();
         Engine.Reset();
     }
@@ -23,7 +29,7 @@ public abstract class EngineTest
         Engine.Frame();
     }
 
-    /// <summary>A new object with a component of type T, built as a scene would hold it.</summary>
+    /// <summary>A new object with a component of type T.</summary>
     protected static T Novo<T>(string name) where T : Component, new() => new GameObject(name).AddComponent<T>();
 
     /// <summary>An object that is kept inactive while its scripts are wired.</summary>
@@ -32,5 +38,40 @@ public abstract class EngineTest
         var obj = new GameObject(name);
         obj.SetActive(false);
         return obj;
+    }
+
+    /// <summary>Wires a private [SerializeField] field, as the scene does.</summary>
+    protected static void Campo(object alvo, string nome, object valor) =>
+        alvo.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(alvo, valor);
+
+    protected static Button Botao(GameObject obj, UnityAction acao)
+    {
+        var botao = obj.AddComponent<Button>();
+        botao.onClick.AddListener(acao);
+        return botao;
+    }
+
+    protected static AudioSource Som(string name, string tag = "Untagged") =>
+        new GameObject(name) { tag = tag }.AddComponent<AudioSource>();
+
+    protected static string Texto(GameObject obj) => obj.GetComponent<TextMeshProUGUI>().text;
+
+    protected static GameObject ComTexto(string name)
+    {
+        var obj = new GameObject(name);
+        obj.AddComponent<TextMeshProUGUI>();
+        return obj;
+    }
+
+    /// <summary>A creature: its button finds it (visible, or hidden when escondido).</summary>
+    protected static encontrarSeres Ser(string name, bool escondido = false)
+    {
+        var ser = Inativo(name);
+        var script = ser.AddComponent<encontrarSeres>();
+        script.antes = new GameObject("antes");
+        script.depois = Inativo("depois");
+        Botao(ser, escondido ? script.EncontrarSeresInvisiveis : script.EncontrarSeresVisiveis);
+        ser.SetActive(true);
+        return script;
     }
 }
