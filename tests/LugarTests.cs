@@ -453,4 +453,226 @@ public class LugarTests : EngineTest
         Assert.True(dialogo.canvasUi.activeSelf);
         Assert.False(conversa.activeSelf);
     }
+
+    static Camera Camara(float tamanho)
+    {
+        var camera = Novo<Camera>("Main Camera");
+        camera.tag = "MainCamera";
+        camera.orthographicSize = tamanho;
+        return camera;
+    }
+
+    [Fact]
+    public void J30_ZoomDaRoda_LimitaACameraEntreMinEMax()
+    {
+        var camera = Camara(5);
+        var zoom = Novo<CameraZoom>("zoom");
+        Campo(zoom, "sensibilidade", 1f);
+        Engine.SetAxis("Mouse ScrollWheel", 2);
+        Engine.Frame();
+        Assert.Equal(3, camera.orthographicSize);
+        Engine.SetAxis("Mouse ScrollWheel", -100);
+        Engine.Frame();
+        Assert.Equal(10, camera.orthographicSize);
+        Engine.SetAxis("Mouse ScrollWheel", 100);
+        Engine.Frame();
+        Assert.Equal(1, camera.orthographicSize);
+    }
+
+    [Fact]
+    public void J31_ZoomSuave_RodaNoDesktopSemMenuEPincaComDoisDedos()
+    {
+        var camera = Camara(5);
+        var zoom = Novo<CameraZoom1>("zoom");
+        Campo(zoom, "multiplicador", 10f);
+        Engine.Frame();
+        Engine.SetAxis("Mouse ScrollWheel", 0.3f);
+        Engine.Run(1f);
+        Assert.Equal(2, camera.orthographicSize, 1);
+
+        PlayerPrefs.SetInt("MenuOpen", 1);
+        Engine.SetAxis("Mouse ScrollWheel", -0.5f);
+        Engine.Run(1f);
+        Assert.Equal(2, camera.orthographicSize, 1);
+
+        var dedo0 = new Touch { phase = TouchPhase.Began, position = new Vector2(0, 0), deltaPosition = new Vector2(-10, 0), deltaTime = 1 / 60f };
+        var dedo1 = new Touch { phase = TouchPhase.Began, position = new Vector2(120, 0), deltaPosition = new Vector2(10, 0), deltaTime = 1 / 60f };
+        for (int i = 0; i < 30; i++) { Engine.SetTouches(dedo0, dedo1); Engine.Frame(); }
+        Assert.Equal(1, camera.orthographicSize, 1);
+    }
+
+    [Fact]
+    public void J32_BotoesDeZoom_AproximamEAfastamEnquantoSeguradosEOutAfasta()
+    {
+        var camera = Camara(6);
+        var mais = Novo<CameraZoomMobile>("plus");
+        var menos = Novo<CameraZoomMobile>("minus");
+        Campo(menos, "multiplicador", 1f);
+        Engine.Frame();
+
+        Engine.Press(mais.gameObject);
+        Engine.Run(1f);
+        Engine.Release();
+        Engine.Run(0.2f);
+        Assert.Equal(4, camera.orthographicSize, 1);
+        Engine.Run(0.5f);
+        Assert.Equal(4, camera.orthographicSize, 1);
+
+        menos.Out();
+        Assert.True(camera.orthographicSize > 4.5f);
+        Engine.Press(menos.gameObject);
+        Engine.Run(1f);
+        Engine.Release();
+        Assert.Equal(8, camera.orthographicSize, 1);
+    }
+
+    static void ArrastarEZoom<T>() where T : MonoBehaviour, new()
+    {
+        var camera = Novo<Camera>("cam");
+        camera.transform.position = new Vector3(5, 5, -10);
+        var virtual_ = Novo<Cinemachine.CinemachineVirtualCamera>("vcam");
+        virtual_.m_Lens = new Cinemachine.LensSettings { Orthographic = true, OrthographicSize = 4 };
+        var vista = Novo<T>("vista");
+        vista.transform.position = new Vector3(1, 1, 0);
+        Campo(vista, "cam", camera);
+        Campo(vista, "cam2", virtual_);
+        Engine.Press(null);
+        Engine.SetAxis("Mouse X", 0.5f);
+        Engine.Frame();
+        Assert.Equal(1f, vista.transform.position.x);
+
+        PlayerPrefs.SetInt("mapaIsOpen", 0);
+        Engine.SetAxis("Mouse X", 0.5f);
+        Engine.Frame();
+        Assert.Equal(0.5f, vista.transform.position.x, 3);
+        PlayerPrefs.SetInt("mapaIsOpen", 1);
+        Engine.SetAxis("Mouse X", 0.5f);
+        Engine.Frame();
+        Assert.Equal(0.5f, vista.transform.position.x, 3);
+        Engine.Release();
+
+        Engine.SetAxis("Mouse ScrollWheel", 0.1f);
+        Engine.Frame();
+        Assert.Equal(3f, virtual_.m_Lens.OrthographicSize, 3);
+        virtual_.m_Lens.OrthographicSize = 7;
+        Engine.Frame();
+        Assert.Equal(6f, virtual_.m_Lens.OrthographicSize);
+    }
+
+    [Fact]
+    public void J33_Zoom_ArrastaComOMapaFechadoELimitaALente() => ArrastarEZoom<Zoom>();
+
+    [Fact]
+    public void J33_ZoomTeste_ArrastaComOMapaFechadoELimitaALente() => ArrastarEZoom<ZoomTeste>();
+
+    [Fact]
+    public void J34_BarraLateral_RecolheEVoltaGirandoASeta()
+    {
+        var barra = new GameObject("bar");
+        barra.transform.position = new Vector3(3.71f, 0.47f, 0);
+        var seta = Novo<collapseBarButton>("seta");
+        seta.bar = barra;
+        Engine.Frame();
+
+        Engine.Click(seta.gameObject);
+        Assert.Equal(1.73f, barra.transform.position.x);
+        Assert.Equal(1f, (seta.transform.rotation * Vector3.up).x, 3);
+        Engine.Click(seta.gameObject);
+        Assert.Equal(3.71f, barra.transform.position.x);
+        Assert.Equal(-1f, (seta.transform.rotation * Vector3.up).x, 3);
+    }
+
+    [Fact]
+    public void J35_FadeIn_ClareiaACapaPretaEDesligaOCanvas()
+    {
+        var fade = Novo<fadeIn>("fadeIn");
+        fade.canvasFade = Inativo("canvasFade");
+        var preto = Novo<Image>("blackTie");
+        fade.blackTie = preto.gameObject;
+        fade.fadeDuration = 1;
+        Engine.Run(0.5f);
+        Assert.True(fade.canvasFade.activeSelf);
+        Assert.InRange(preto.color.a, 0.1f, 0.9f);
+
+        Engine.Run(1f);
+        Assert.True(preto.color.a < 0.01f);
+        Assert.False(fade.canvasFade.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("Entrou"));
+    }
+
+    [Fact]
+    public void J36_Escondido_MostraOBotaoEscondidoClicavel()
+    {
+        var achar = Novo<Escondido>("achar");
+        achar.escondido = Inativo("escondido");
+        var botao = achar.escondido.AddComponent<Button>();
+        botao.interactable = false;
+        Botao(achar.gameObject, achar.Achou);
+        Engine.Click(achar.gameObject);
+        Assert.True(achar.escondido.activeSelf);
+        Assert.True(botao.interactable);
+    }
+
+    [Fact]
+    public void J37_Olhos_CadaOlhoClicadoContaESome()
+    {
+        var contagem = ComTexto("olhos");
+        contagem.AddComponent<countEye>();
+        var olho1 = Novo<eyeFound>("olho1");
+        var olho2 = Novo<eyeFound>("olho2");
+        Engine.Frame();
+        Assert.Equal("0", Texto(contagem));
+
+        Engine.Click(olho1.gameObject);
+        Assert.Equal("1", Texto(contagem));
+        Assert.True(olho1 == null);
+        Engine.Click(olho2.gameObject);
+        Assert.Equal("2", Texto(contagem));
+    }
+
+    [Fact]
+    public void J38_Clicaveis_SomemAbremACortina1EMostramOQueHaAtrasDaCortina2()
+    {
+        var pedra = Novo<click>("pedra");
+        var cortina1 = Novo<clickAndMove>("cortina 1");
+        var cortina2 = Novo<clickAndMove>("cortina 2");
+        cortina2.objeto = Inativo("atras");
+        Engine.Click(pedra.gameObject);
+        Engine.Click(cortina1.gameObject);
+        Engine.Click(cortina2.gameObject);
+        Assert.True(pedra == null);
+        Assert.False(cortina1.gameObject.activeSelf);
+        Assert.True(cortina2.gameObject.activeSelf);
+        Assert.True(cortina2.objeto.activeSelf);
+    }
+
+    [Fact]
+    public void J39_ProximaFase_CarregaACenaNomeada()
+    {
+        Cena("barco");
+        var proxima = Novo<nextFase>("portal");
+        proxima.nextfase = "templo";
+        Botao(proxima.gameObject, proxima.Next);
+        Engine.Click(proxima.gameObject);
+        Assert.Equal("templo", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void J40_LimitesDoMundo_GuardaOsDoFundo()
+    {
+        var fundo = new GameObject("bg");
+        var limites = new Bounds(new Vector3(1, 2, 0), new Vector3(20, 10, 0));
+        fundo.AddComponent<SpriteRenderer>().bounds = limites;
+        fundo.AddComponent<bgLimiteBounds>();
+        Assert.Equal(limites, Globals.WorldBounds);
+    }
+
+    [Fact]
+    public void J41_SoNoCelular_EscondeOObjetoAoComecar()
+    {
+        var joystick = Novo<isMobile>("joystick");
+        Assert.True(joystick.gameObject.activeSelf);
+        Engine.Frame();
+        Assert.False(joystick.gameObject.activeSelf);
+    }
 }
