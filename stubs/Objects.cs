@@ -33,19 +33,15 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
 
-        public override string ToString() => name;
-
         /// <summary>Takes effect at the end of the frame, as in Unity.</summary>
         public static void Destroy(Object obj)
         {
             if (obj is GameObject go) Engine.pendingDestroy.Add(go);
-            else if (obj is Component c && Alive(c.gameObject)) c.gameObject.components.Remove(c);
         }
 
         public static void DontDestroyOnLoad(Object target)
         {
             if (target is GameObject go) go.keepOnLoad = true;
-            else if (target is Component c) c.gameObject.keepOnLoad = true;
         }
     }
 
@@ -58,7 +54,6 @@ namespace UnityEngine
         public Transform transform { get; }
         public string tag { get; set; } = "Untagged";
         public bool activeSelf => active;
-        public GameObject gameObject => this;
 
         public GameObject() : this("New Game Object") { }
 
@@ -116,7 +111,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();

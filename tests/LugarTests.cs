@@ -457,7 +457,7 @@ public class LugarTests : EngineTest
     static Camera Camara(float tamanho)
     {
         var camera = Novo<Camera>("Main Camera");
-        camera.tag = "MainCamera";
+        camera.gameObject.tag = "MainCamera";
         camera.orthographicSize = tamanho;
         return camera;
     }
