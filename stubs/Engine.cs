@@ -71,8 +71,7 @@ namespace UnityEngine
 
             foreach (var b in Behaviours())
                 if (!b.started && b.isActiveAndEnabled) { b.started = true; Send(b, "Start"); }
-            foreach (var b in Behaviours())
-                if (b.started && b.isActiveAndEnabled) Send(b, "Update");
+            SendToStarted("Update");
             foreach (var go in objects.ToArray())
                 if (go.activeSelf && !go.destroyed)
                     foreach (var c in go.components.ToArray()) c.EngineUpdate();
@@ -80,11 +79,9 @@ namespace UnityEngine
             foreach (var routine in coroutines.ToArray())
                 if (!routine.done && frameCount >= routine.resumeFrame && time + 1e-6 >= routine.resumeTime) Step(routine);
             coroutines.RemoveAll(r => r.done);
-            foreach (var b in Behaviours())
-                if (b.started && b.isActiveAndEnabled) Send(b, "LateUpdate");
+            SendToStarted("LateUpdate");
             guiDrawn.Clear();
-            foreach (var b in Behaviours())
-                if (b.started && b.isActiveAndEnabled) Send(b, "OnGUI");
+            SendToStarted("OnGUI");
 
             foreach (var go in pendingDestroy.ToArray()) DestroyNow(go);
             pendingDestroy.Clear();
@@ -152,6 +149,13 @@ namespace UnityEngine
             foreach (var go in objects.ToArray())
                 foreach (var c in go.components.ToArray())
                     if (c is MonoBehaviour b && b.awoken && !go.destroyed) yield return b;
+        }
+
+        /// <summary>Sends a per-frame message to every started, active and enabled behaviour.</summary>
+        static void SendToStarted(string message)
+        {
+            foreach (var b in Behaviours())
+                if (b.started && b.isActiveAndEnabled) Send(b, message);
         }
 
         static void Guard(Action action)
