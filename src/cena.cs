@@ -58,13 +58,13 @@ public class cena : MonoBehaviour
         PlayerPrefs.SetInt("MenuOpen", 0);
 
         // An empty scene field falls back to the active scene's name, which also forms the
-        // "<scene>Visitou" key.
+        // "<scene>Visitou" key (rezadeira's spelled "resadeiraVisitou", as Locate reads it).
         if(scene == ""){
             scene = SceneManager.GetActiveScene().name;
         }
 
         PlayerPrefs.SetString("Locate", scene);
-        PlayerPrefs.SetInt(scene + "Visitou", 1);
+        PlayerPrefs.SetInt(scene.Replace("rezadeira", "resadeira") + "Visitou", 1);
 
     }
 

@@ -17,8 +17,8 @@ public class contador : MonoBehaviour
     void Update()
     {
         
-        count = PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "SeresSimples");
-        count2 = PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "SeresEscondidos");
+        count = PlayerPrefs.GetInt(SceneManager.GetActiveScene().name.Replace("rezadeira", "resadeira") + "SeresSimples");
+        count2 = PlayerPrefs.GetInt(SceneManager.GetActiveScene().name.Replace("rezadeira", "resadeira") + "SeresEscondidos");
 
         if ((this.gameObject.name == "contador"))
         {

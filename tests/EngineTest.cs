@@ -63,6 +63,19 @@ public abstract class EngineTest
         return obj;
     }
 
+    /// <summary>The title screen's new game button (without the video), wired as the scene does.</summary>
+    protected static novoJogo2 NovoJogo2()
+    {
+        var obj = Inativo("Novo Jogo");
+        var script = obj.AddComponent<novoJogo2>();
+        script.blackTie = Novo<Image>("blackTie").gameObject;
+        script.canvasFade = Inativo("canvasFade");
+        script.abertura = Inativo("abertura");
+        Botao(obj, script.NovoJogo);
+        obj.SetActive(true);
+        return script;
+    }
+
     /// <summary>A creature: its button finds it (visible, or hidden when escondido).</summary>
     protected static encontrarSeres Ser(string name, bool escondido = false)
     {

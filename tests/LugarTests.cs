@@ -154,21 +154,24 @@ public class LugarTests : EngineTest
     [Fact]
     public void J19_Contador_MostraOsTotaisDoLugar()
     {
-        Cena("barco");
-        PlayerPrefs.SetInt("barcoSeresSimples", 20);
-        PlayerPrefs.SetInt("barcoSeresEscondidos", 3);
+        Cena("rezadeira");
+        NovoJogo2().NovoJogo();
         var simples = ComTexto("contador");
         simples.AddComponent<contador>();
         var escondidos = ComTexto("contador2");
         escondidos.AddComponent<contador>();
         Engine.Frame();
-        Assert.Equal("20", Texto(simples));
-        Assert.Equal("3", Texto(escondidos));
+        Assert.Equal("35", Texto(simples));
+        Assert.Equal("7", Texto(escondidos));
     }
 
     [Fact]
     public void J20_Mapa_PintaVisitadosNuncaVisitadosEOAtualEFechaNoClique()
     {
+        Cena("rezadeira");
+        Novo<cena>("Cena");
+        Engine.Frame();
+        Cena("orla");
         var mapa = Inativo("mapa");
         var locate = mapa.AddComponent<Locate>();
         GameObject Lugar(string nome) { var o = Novo<Image>(nome).gameObject; o.AddComponent<Outline>(); return o; }
@@ -181,7 +184,6 @@ public class LugarTests : EngineTest
         var fechar = mapa.AddComponent<CloseMap>();
         fechar.mapa = mapa;
         mapa.SetActive(true);
-        PlayerPrefs.SetInt("resadeiraVisitou", 1);
         PlayerPrefs.SetString("Locate", "orla");
         Engine.Frame();
 

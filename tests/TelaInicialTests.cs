@@ -8,18 +8,6 @@ using Xunit;
 
 public class TelaInicialTests : EngineTest
 {
-    static novoJogo2 NovoJogo2()
-    {
-        var obj = Inativo("Novo Jogo");
-        var script = obj.AddComponent<novoJogo2>();
-        script.blackTie = Novo<Image>("blackTie").gameObject;
-        script.canvasFade = Inativo("canvasFade");
-        script.abertura = Inativo("abertura");
-        Botao(obj, script.NovoJogo);
-        obj.SetActive(true);
-        return script;
-    }
-
     static ConfirmarQuit Confirmar()
     {
         var script = Novo<ConfirmarQuit>("ConfirmarQuit");
