@@ -62,8 +62,8 @@ public class CameraZoom1 : MonoBehaviour
 
         if (Input.touchCount == 2){
             // get current touch positions
-            if(Input.GetTouch(0).phase == TouchPhase.Began){
-                if(Input.GetTouch(1).phase == TouchPhase.Began){
+            if(Input.GetTouch(0).phase == TouchPhase.Moved){
+                if(Input.GetTouch(1).phase == TouchPhase.Moved){
                     curDist = Input.GetTouch(0).position - Input.GetTouch(1).position;
                     // get previous touch positions
                     prevDist = (Input.GetTouch(0).position - Input.GetTouch(0).deltaPosition) - (Input.GetTouch(1).position - Input.GetTouch(1).deltaPosition);

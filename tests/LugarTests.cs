@@ -497,10 +497,24 @@ public class LugarTests : EngineTest
         Engine.Run(1f);
         Assert.Equal(2, camera.orthographicSize, 1);
 
-        var dedo0 = new Touch { phase = TouchPhase.Began, position = new Vector2(0, 0), deltaPosition = new Vector2(-10, 0), deltaTime = 1 / 60f };
-        var dedo1 = new Touch { phase = TouchPhase.Began, position = new Vector2(120, 0), deltaPosition = new Vector2(10, 0), deltaTime = 1 / 60f };
-        for (int i = 0; i < 30; i++) { Engine.SetTouches(dedo0, dedo1); Engine.Frame(); }
-        Assert.Equal(1, camera.orthographicSize, 1);
+        Pinca(1f);
+        Assert.InRange(camera.orthographicSize, 1f, 1.05f);
+        Pinca(-1f);
+        Assert.InRange(camera.orthographicSize, 9.95f, 10f);
+    }
+
+    /// <summary>Two fingers touch down, then spread (passo &gt; 0) or close, each frame, as a touch screen reports them.</summary>
+    static void Pinca(float passo)
+    {
+        var dedo0 = new Touch { phase = TouchPhase.Began, position = new Vector2(500, 0) };
+        var dedo1 = new Touch { phase = TouchPhase.Began, position = new Vector2(620, 0) };
+        for (int i = 0; i < 31; i++)
+        {
+            Engine.SetTouches(dedo0, dedo1);
+            Engine.Frame();
+            dedo0 = new Touch { phase = TouchPhase.Moved, position = new Vector2(dedo0.position.x - passo, 0), deltaPosition = new Vector2(-passo, 0), deltaTime = 1 / 60f };
+            dedo1 = new Touch { phase = TouchPhase.Moved, position = new Vector2(dedo1.position.x + passo, 0), deltaPosition = new Vector2(passo, 0), deltaTime = 1 / 60f };
+        }
     }
 
     [Fact]
