@@ -90,6 +90,7 @@ public class novoJogo : MonoBehaviour, IPointerDownHandler
             if(blackTie.GetComponent<Image>().color.a > 0.98f)
                 {
                     PlayerPrefs.SetInt("preparado", 0);
+                    elapsedTime = 0;
                     Play();
                 }
             

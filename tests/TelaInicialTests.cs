@@ -182,9 +182,15 @@ public class TelaInicialTests : EngineTest
         Engine.Click(novo.gameObject);
         Engine.Run(2.1f);
 
-        Engine.Run(9f);
+        while (!novo.player.GetComponent<VideoPlayer>().isPaused) Engine.Frame();
+        var preto = novo.blackTie.GetComponent<Image>();
+        Engine.Run(0.1f);
+        Assert.InRange(preto.color.a, 0.01f, 0.1f);
         Assert.False(novo.loadScene.activeSelf);
-        Engine.Run(1.2f);
+        Engine.Run(1.6f);
+        Assert.InRange(preto.color.a, 0.8f, 0.9f);
+        Assert.False(novo.loadScene.activeSelf);
+        Engine.Run(0.2f);
         Assert.True(novo.loadScene.activeSelf);
         Assert.False(novo.moldura.activeSelf);
     }
