@@ -113,7 +113,8 @@ namespace UnityEngine
 
         /// <summary>
         /// Eases current towards target as a critically damped spring whose time constant is
-        /// smoothTime / 2, over one frame of Time.deltaTime; currentVelocity carries over.
+        /// smoothTime / 2, over one frame of Time.deltaTime; currentVelocity carries over. A step
+        /// that would cross the target stops on it, with currentVelocity 0.
         /// </summary>
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {
@@ -121,7 +122,9 @@ namespace UnityEngine
             float offset = current - target, e = (float)Math.Exp(-omega * dt);
             float slope = currentVelocity + omega * offset;
             currentVelocity = (currentVelocity - omega * slope * dt) * e;
-            return target + (offset + slope * dt) * e;
+            float result = target + (offset + slope * dt) * e;
+            if (target - current > 0 == result > target) { currentVelocity = 0; return target; }
+            return result;
         }
     }
 

@@ -518,28 +518,37 @@ public class LugarTests : EngineTest
     }
 
     [Fact]
-    public void J32_BotoesDeZoom_AproximamEAfastamEnquantoSeguradosEOutAfasta()
+    public void J32_BotoesDeZoom_AproximamEAfastamEnquantoSeguradosSemPassarDosLimitesEOutAfasta()
     {
-        var camera = Camara(6);
+        var camera = Camara(7.6f);
         var mais = Novo<CameraZoomMobile>("plus");
         var menos = Novo<CameraZoomMobile>("minus");
         Campo(menos, "multiplicador", 1f);
         Engine.Frame();
+        float menor = 7.6f, maior = 7.6f;
+        void Segurar(GameObject botao)
+        {
+            Engine.Press(botao);
+            for (int i = 0; i < 72; i++)
+            {
+                if (i == 60) Engine.Release();
+                Engine.Frame();
+                menor = System.Math.Min(menor, camera.orthographicSize);
+                maior = System.Math.Max(maior, camera.orthographicSize);
+            }
+        }
 
-        Engine.Press(mais.gameObject);
-        Engine.Run(1f);
-        Engine.Release();
-        Engine.Run(0.2f);
+        Segurar(menos.gameObject);
+        Assert.Equal(8, camera.orthographicSize, 1);
+        Assert.InRange(maior, 7.6f, 8f);
+        Segurar(mais.gameObject);
         Assert.Equal(4, camera.orthographicSize, 1);
+        Assert.InRange(menor, 4f, 7.6f);
         Engine.Run(0.5f);
         Assert.Equal(4, camera.orthographicSize, 1);
 
         menos.Out();
         Assert.True(camera.orthographicSize > 4.5f);
-        Engine.Press(menos.gameObject);
-        Engine.Run(1f);
-        Engine.Release();
-        Assert.Equal(8, camera.orthographicSize, 1);
     }
 
     static void ArrastarEZoom<T>() where T : MonoBehaviour, new()
