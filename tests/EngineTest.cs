@@ -63,6 +63,22 @@ public abstract class EngineTest
         return obj;
     }
 
+    /// <summary>A cutscene on an image: its frames and lines ("fala 0", "fala 1"...) and its text.</summary>
+    protected static T Cutscene<T>(string name, int quadros) where T : MonoBehaviour, new()
+    {
+        var obj = Inativo(name);
+        obj.AddComponent<Image>();
+        var script = obj.AddComponent<T>();
+        var frames = new Sprite[quadros];
+        var conteudo = new string[quadros];
+        for (int i = 0; i < quadros; i++) { frames[i] = new Sprite(); conteudo[i] = "fala " + i; }
+        Campo(script, "frames", frames);
+        Campo(script, "conteudo", conteudo);
+        Campo(script, "texto", ComTexto("texto"));
+        obj.SetActive(true);
+        return script;
+    }
+
     /// <summary>The title screen's new game button (without the video), wired as the scene does.</summary>
     protected static novoJogo2 NovoJogo2()
     {

@@ -155,26 +155,11 @@ public class FinalTests : EngineTest
         Assert.Same(chefao, musica.clip);
     }
 
-    static T Final<T>(int quadros) where T : MonoBehaviour, new()
-    {
-        var obj = Inativo("final");
-        obj.AddComponent<Image>();
-        var script = obj.AddComponent<T>();
-        var frames = new Sprite[quadros];
-        var conteudo = new string[quadros];
-        for (int i = 0; i < quadros; i++) { frames[i] = new Sprite(); conteudo[i] = "fala " + i; }
-        Campo(script, "frames", frames);
-        Campo(script, "conteudo", conteudo);
-        Campo(script, "texto", ComTexto("texto"));
-        obj.SetActive(true);
-        return script;
-    }
-
     [Fact]
     public void J44_CutscenesFinais_PassamOsQuadrosECarregamOsCreditos()
     {
         Cena("calabouco");
-        var final = Final<CutsceneFinal>(3);
+        var final = Cutscene<CutsceneFinal>("final", 3);
         Engine.Run(2.1f);
         Assert.Same(final.frames[1], final.GetComponent<Image>().sprite);
         Assert.Equal("fala 1", Texto(final.texto));
@@ -182,7 +167,7 @@ public class FinalTests : EngineTest
         Assert.Equal("creditos", SceneManager.GetActiveScene().name);
 
         Cena("calabouco");
-        var alternativo = Final<FinalAuternativo>(11);
+        var alternativo = Cutscene<FinalAuternativo>("final", 11);
         Engine.Run(5f);
         Assert.Equal("fala 7", Texto(alternativo.texto));
         Assert.Equal("calabouco", SceneManager.GetActiveScene().name);

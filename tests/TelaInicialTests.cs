@@ -90,16 +90,10 @@ public class TelaInicialTests : EngineTest
     [Fact]
     public void J3_CutsceneInicio_PassaOsQuadrosESalvaARezadeiraNoFim()
     {
-        var abertura = Inativo("abertura");
-        abertura.AddComponent<Image>();
-        var cutscene = abertura.AddComponent<CutsceneInicio>();
-        cutscene.texto = ComTexto("texto");
-        cutscene.frames = new Sprite[14];
-        cutscene.conteudo = new string[14];
-        for (int i = 0; i < 14; i++) { cutscene.frames[i] = new Sprite(); cutscene.conteudo[i] = "fala " + i; }
+        var cutscene = Cutscene<CutsceneInicio>("abertura", 14);
+        var abertura = cutscene.gameObject;
         cutscene.abertura = abertura;
         cutscene.loading = Inativo("loading");
-        abertura.SetActive(true);
 
         Engine.Run(2.1f);
         Assert.Equal("fala 1", Texto(cutscene.texto));
@@ -182,7 +176,7 @@ public class TelaInicialTests : EngineTest
         Engine.Click(novo.gameObject);
         Engine.Run(2.1f);
 
-        while (!novo.player.GetComponent<VideoPlayer>().isPaused) Engine.Frame();
+        for (int i = 0; i < 60 * 12 && !novo.player.GetComponent<VideoPlayer>().isPaused; i++) Engine.Frame();
         var preto = novo.blackTie.GetComponent<Image>();
         Engine.Run(0.1f);
         Assert.InRange(preto.color.a, 0.01f, 0.1f);
