@@ -84,6 +84,7 @@ public class Dialogue : MonoBehaviour, IPointerDownHandler
 
     public void OnPointerDown(PointerEventData eventData)
     {
-        NextLine();
+        // A left click is already completed or advanced by Update in the same frame.
+        if (!Input.GetMouseButtonDown(0)) NextLine();
     }
 }

@@ -22,6 +22,7 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 
     int aux;
     int aux2;
+    bool tocouCompleto; // calabouco: o som de completo ja tocou neste zero
 
     public int marcas;
     public int marcas1;
@@ -110,7 +111,7 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 
                 case "rezadeira":
                     visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Rezadeiras"), ",");
-                    invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInisiveis_Rezadeiras"), ",");
+                    invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Rezadeiras"), ",");
                     
                     break;
                 case "orla":
@@ -480,19 +481,21 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                 {
                     aux = PlayerPrefs.GetInt("fase1seresEncontrados");
                     TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                    if (aux == 0)
+                    if (aux == 0 && !tocouCompleto)
                     {
                         complete.Play();
                     }
+                    tocouCompleto = aux == 0;
                 }
                 if (PlayerPrefs.GetInt("etapaAtual") == 2)
                 {
                     aux = PlayerPrefs.GetInt("fase2seresEncontrados");
                     TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                    if (aux == 0)
+                    if (aux == 0 && !tocouCompleto)
                     {
                         complete.Play();
                     }
+                    tocouCompleto = aux == 0;
                 }               
                 break;
         }

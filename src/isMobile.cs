@@ -7,7 +7,7 @@ public class isMobile : MonoBehaviour
     {
         if(SystemInfo.deviceType == DeviceType.Handheld) // Verifica se é celular
         {
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
         }
         else
         {

@@ -114,6 +114,19 @@ public class LugarTests : EngineTest
         Assert.True(especial.isPlaying);
     }
 
+    static conhaUI Conha()
+    {
+        var obj = Inativo("conhaUI");
+        obj.AddComponent<Image>();
+        var ui = obj.AddComponent<conhaUI>();
+        ui.TextoVisivel = ComTexto("TextoVisivel");
+        ui.TextoInvisivel = ComTexto("TextoInvisivel");
+        ui.complete = obj.AddComponent<AudioSource>();
+        obj.SetActive(true);
+        Engine.Frame();
+        return ui;
+    }
+
     [Fact]
     public void J18_ConhaUI_ContaOQueFaltaSomaAsMarcasECompletaUmaVez()
     {
@@ -122,14 +135,9 @@ public class LugarTests : EngineTest
         PlayerPrefs.SetInt("cidadeSeresEscondidos", 1);
         PlayerPrefs.SetString("SeresVisiveis_Cidade", "Saci");
         PlayerPrefs.SetString("SeresVisiveis_Orla", "Boto,Iara");
-        var obj = Inativo("conhaUI");
-        var imagem = obj.AddComponent<Image>();
-        var ui = obj.AddComponent<conhaUI>();
-        ui.TextoVisivel = ComTexto("TextoVisivel");
-        ui.TextoInvisivel = ComTexto("TextoInvisivel");
-        ui.complete = obj.AddComponent<AudioSource>();
-        obj.SetActive(true);
-        Engine.Frame();
+        var ui = Conha();
+        var obj = ui.gameObject;
+        var imagem = obj.GetComponent<Image>();
         Assert.Equal("1", Texto(ui.TextoVisivel));
         Assert.Equal("1", Texto(ui.TextoInvisivel));
         Assert.Equal(3, PlayerPrefs.GetInt("marca"));
@@ -149,6 +157,30 @@ public class LugarTests : EngineTest
         Assert.Equal(0.1f, imagem.color.a);
         Engine.Hover(null);
         Assert.Equal(0.8f, imagem.color.a);
+    }
+
+    [Fact]
+    public void ConhaUI_NoCalabouco_TocaOCompletoUmaVezEmCadaZeroDasEtapas()
+    {
+        Cena("calabouco");
+        PlayerPrefs.SetInt("etapaAtual", 1);
+        PlayerPrefs.SetInt("fase1seresEncontrados", 0);
+        PlayerPrefs.SetInt("fase2seresEncontrados", 5);
+        var ui = Conha();
+        Assert.True(ui.complete.isPlaying);
+        ui.complete.Stop();
+        Engine.Frame();
+        Assert.False(ui.complete.isPlaying);
+
+        PlayerPrefs.SetInt("etapaAtual", 2);
+        Engine.Frame();
+        Assert.Equal("5", Texto(ui.TextoVisivel));
+        PlayerPrefs.SetInt("fase2seresEncontrados", 0);
+        Engine.Frame();
+        Assert.True(ui.complete.isPlaying);
+        ui.complete.Stop();
+        Engine.Frame();
+        Assert.False(ui.complete.isPlaying);
     }
 
     [Fact]
@@ -442,8 +474,9 @@ public class LugarTests : EngineTest
         Assert.Equal("O", dialogo.textComponent.text);
         Assert.Equal("Rione", Texto(dialogo.nome));
 
-        Engine.Click(null);
+        Engine.Click(conversa);
         Assert.Equal("Olá", dialogo.textComponent.text);
+        Assert.Equal("Rione", Texto(dialogo.nome));
         Engine.Click(null);
         Engine.Run(3f);
         Assert.Equal("Tchau", dialogo.textComponent.text);
@@ -693,11 +726,16 @@ public class LugarTests : EngineTest
     }
 
     [Fact]
-    public void J41_SoNoCelular_EscondeOObjetoAoComecar()
+    public void J41_SoNoCelular_EscondeOObjetoAoComecarForaDoCelular()
     {
         var joystick = Novo<isMobile>("joystick");
         Assert.True(joystick.gameObject.activeSelf);
         Engine.Frame();
         Assert.False(joystick.gameObject.activeSelf);
+
+        SystemInfo.deviceType = DeviceType.Handheld;
+        var noCelular = Novo<isMobile>("joystick");
+        Engine.Frame();
+        Assert.True(noCelular.gameObject.activeSelf);
     }
 }
