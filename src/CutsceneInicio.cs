@@ -54,8 +54,9 @@ public class CutsceneInicio : MonoBehaviour
             {
                 indiceAtual = (indiceAtual + 1) % conteudo.Length;
                 GetComponent<Image>().sprite = frames[indiceAtual];
-                if (indiceAtual == 11)
+                if (indiceAtual == 13)
                 {
+                    texto.GetComponent<TextMeshProUGUI>().text = conteudo[indiceAtual];
                     tempo = delay;
                 }
                 else tempo = delay2;

@@ -19,6 +19,11 @@ public class volume : MonoBehaviour
 
     private void Start()
     {
+        // No "volume" is saved before the first new game; it starts at the new game's 0.2.
+        if (!PlayerPrefs.HasKey("volume"))
+        {
+            PlayerPrefs.SetString("volume", "0.2");
+        }
         if(SceneManager.GetActiveScene().name == "calabouco" && name == "BossSound")
         {
             // The boss sound takes the saved volume as soon as the dungeon scene starts, before

@@ -100,7 +100,12 @@ public class TelaInicialTests : EngineTest
         Assert.Same(cutscene.frames[1], abertura.GetComponent<Image>().sprite);
         Assert.Equal("", PlayerPrefs.GetString("Locate"));
 
-        Engine.Run(22f);
+        Engine.Run(21.1f);
+        Assert.Same(cutscene.frames[13], abertura.GetComponent<Image>().sprite);
+        Assert.Equal("fala 13", Texto(cutscene.texto));
+        Assert.True(cutscene.texto.GetComponent<TextMeshProUGUI>().color.a > 0.9f);
+        Assert.False(cutscene.loading.activeSelf);
+        Engine.Run(1.5f);
         Assert.Equal("rezadeira", PlayerPrefs.GetString("Locate"));
         Assert.True(cutscene.loading.activeSelf);
         Assert.False(abertura.activeSelf);
@@ -234,6 +239,11 @@ public class TelaInicialTests : EngineTest
     public void J8_Volume_ASliderGuardaEOsSonsSeguemMenosSeresEChave()
     {
         Cena("telaInicial");
+        var primeira = Som("Chave");
+        primeira.gameObject.AddComponent<volume>();
+        Engine.Frame();
+        Assert.Equal(0.5f, primeira.volume);
+
         PlayerPrefs.SetString("volume", "0.3");
         var sliderObj = new GameObject("Slider");
         var slider = sliderObj.AddComponent<Slider>();
