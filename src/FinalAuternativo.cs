@@ -71,6 +71,11 @@ public class FinalAuternativo : MonoBehaviour
                 indiceAtual = (indiceAtual + 1) % conteudo.Length;
                 GetComponent<Image>().sprite = frames[indiceAtual];
                 tempo = delay2;
+                if (indiceAtual == 4) // O quadro 4 entra com o fade e o seu texto
+                {
+                    texto.GetComponent<TextMeshProUGUI>().text = conteudo[indiceAtual];
+                    tempo = delay;
+                }
             }
 
             return;
@@ -87,6 +92,11 @@ public class FinalAuternativo : MonoBehaviour
                 indiceAtual = (indiceAtual + 1) % conteudo.Length;
                 GetComponent<Image>().sprite = frames[indiceAtual];
                 tempo = 1.5f;
+                if (indiceAtual == 10) // O quadro 10 entra com o fade e o seu texto
+                {
+                    texto.GetComponent<TextMeshProUGUI>().text = conteudo[indiceAtual];
+                    tempo = 10f;
+                }
             }
             
             return;

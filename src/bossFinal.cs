@@ -151,7 +151,7 @@ public class bossFinal : MonoBehaviour, IPointerDownHandler
         PlayerPrefs.SetInt("fase2rodada", 1);
         PlayerPrefs.SetInt("venceu", 0);
         PlayerPrefs.SetInt("fase2rodada", 1);
-        PlayerPrefs.SetInt("fase2versao", Random.Range(1, 3));
+        PlayerPrefs.SetInt("fase2versao", Random.Range(1, 4));
         PlayerPrefs.SetInt("conversa_2_ativa", 0);
         PlayerPrefs.SetInt("etapaAtual", 1);
         PlayerPrefs.SetInt("conversaIntro", 0);

@@ -168,10 +168,11 @@ public class FinalTests : EngineTest
 
         Cena("calabouco");
         var alternativo = Cutscene<FinalAuternativo>("final", 11);
-        Engine.Run(5f);
+        Engine.Run(7f);
         Assert.Equal("fala 7", Texto(alternativo.texto));
+        Engine.Run(13f);
         Assert.Equal("calabouco", SceneManager.GetActiveScene().name);
-        Engine.Run(6.2f);
+        Engine.Run(1.6f);
         Assert.Equal("creditos", SceneManager.GetActiveScene().name);
     }
 
