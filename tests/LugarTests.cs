@@ -127,6 +127,15 @@ public class LugarTests : EngineTest
         return ui;
     }
 
+    /// <summary>The sound is playing; stopped, it stays stopped in the next frame.</summary>
+    static void TocaUmaVez(AudioSource som)
+    {
+        Assert.True(som.isPlaying);
+        som.Stop();
+        Engine.Frame();
+        Assert.False(som.isPlaying);
+    }
+
     [Fact]
     public void J18_ConhaUI_ContaOQueFaltaSomaAsMarcasECompletaUmaVez()
     {
@@ -148,10 +157,7 @@ public class LugarTests : EngineTest
         Engine.Frame();
         Assert.Equal("0", Texto(ui.TextoVisivel));
         Assert.Equal(1, PlayerPrefs.GetInt("cidadeCompleta"));
-        Assert.True(ui.complete.isPlaying);
-        ui.complete.Stop();
-        Engine.Frame();
-        Assert.False(ui.complete.isPlaying);
+        TocaUmaVez(ui.complete);
 
         Engine.Hover(obj);
         Assert.Equal(0.1f, imagem.color.a);
@@ -167,20 +173,14 @@ public class LugarTests : EngineTest
         PlayerPrefs.SetInt("fase1seresEncontrados", 0);
         PlayerPrefs.SetInt("fase2seresEncontrados", 5);
         var ui = Conha();
-        Assert.True(ui.complete.isPlaying);
-        ui.complete.Stop();
-        Engine.Frame();
-        Assert.False(ui.complete.isPlaying);
+        TocaUmaVez(ui.complete);
 
         PlayerPrefs.SetInt("etapaAtual", 2);
         Engine.Frame();
         Assert.Equal("5", Texto(ui.TextoVisivel));
         PlayerPrefs.SetInt("fase2seresEncontrados", 0);
         Engine.Frame();
-        Assert.True(ui.complete.isPlaying);
-        ui.complete.Stop();
-        Engine.Frame();
-        Assert.False(ui.complete.isPlaying);
+        TocaUmaVez(ui.complete);
     }
 
     [Fact]

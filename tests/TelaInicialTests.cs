@@ -239,10 +239,10 @@ public class TelaInicialTests : EngineTest
     public void J8_Volume_ASliderGuardaEOsSonsSeguemMenosSeresEChave()
     {
         Cena("telaInicial");
-        var primeira = Som("Chave");
-        primeira.gameObject.AddComponent<volume>();
+        var chave = Som("Chave");
+        chave.gameObject.AddComponent<volume>();
         Engine.Frame();
-        Assert.Equal(0.5f, primeira.volume);
+        Assert.Equal(0.5f, chave.volume);
 
         PlayerPrefs.SetString("volume", "0.3");
         var sliderObj = new GameObject("Slider");
@@ -252,8 +252,6 @@ public class TelaInicialTests : EngineTest
         musica.gameObject.AddComponent<volume>();
         var seres = Som("Seres", "SomSerEncontrado");
         seres.gameObject.AddComponent<volume>();
-        var chave = Som("Chave");
-        chave.gameObject.AddComponent<volume>();
         Engine.Frame();
         Assert.Equal(0.3f, slider.value, 3);
 
