@@ -20,8 +20,8 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
     public string[] visiveis, invisiveis;
     string cenaAtual;
 
-    int aux;
-    int aux2;
+    int visiveisRestantes;
+    int invisiveisRestantes;
     bool tocouCompleto; // calabouco: o som de completo ja tocou neste zero
 
     public int marcas;
@@ -282,21 +282,21 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             case "cidade":              
                 visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Cidade"), ",");
                 invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Cidade"), ",");
-                aux = PlayerPrefs.GetInt("cidadeSeresSimples");
-                aux2 = PlayerPrefs.GetInt("cidadeSeresEscondidos");
+                visiveisRestantes = PlayerPrefs.GetInt("cidadeSeresSimples");
+                invisiveisRestantes = PlayerPrefs.GetInt("cidadeSeresEscondidos");
 
                 if (visiveis.Length != 0 && visiveis[0] != "")
                 {
-                    aux -= visiveis.Length;
+                    visiveisRestantes -= visiveis.Length;
                 }                    
                 if (invisiveis.Length != 0 && invisiveis[0] != "")
                 {
-                    aux2 -= invisiveis.Length;
+                    invisiveisRestantes -= invisiveis.Length;
                 }
-                TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = aux2.ToString();
+                TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = invisiveisRestantes.ToString();
                 
-                if (aux == 0 && aux2 == 0)
+                if (visiveisRestantes == 0 && invisiveisRestantes == 0)
                 {
                     if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "Completa") == 0)
                     {
@@ -309,18 +309,18 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
             case "rezadeira":
                 visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Rezadeiras"), ",");
                 invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Rezadeiras"), ",");
-                aux = PlayerPrefs.GetInt("resadeiraSeresSimples");
-                aux2 = PlayerPrefs.GetInt("resadeiraSeresEscondidos");
+                visiveisRestantes = PlayerPrefs.GetInt("resadeiraSeresSimples");
+                invisiveisRestantes = PlayerPrefs.GetInt("resadeiraSeresEscondidos");
 
                 if (visiveis.Length != 0 && visiveis[0] != "")
                 {
-                    aux -= visiveis.Length;     
+                    visiveisRestantes -= visiveis.Length;     
                 }                    
                 if (invisiveis.Length != 0 && invisiveis[0] != "")
                 {
-                    aux2 -= invisiveis.Length;
+                    invisiveisRestantes -= invisiveis.Length;
                 }
-                if (aux2 == 0 && aux == 0)
+                if (invisiveisRestantes == 0 && visiveisRestantes == 0)
                 {
                     if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "Completa") == 0)
                     {
@@ -329,27 +329,27 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                     }
                     
                 }
-                TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = aux2.ToString();
+                TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = invisiveisRestantes.ToString();
                 break;
 
             case "orla":
                 visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Orla"), ",");
                 invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Orla"), ",");
-                aux = PlayerPrefs.GetInt("orlaSeresSimples");
-                aux2 = PlayerPrefs.GetInt("orlaSeresEscondidos");
+                visiveisRestantes = PlayerPrefs.GetInt("orlaSeresSimples");
+                invisiveisRestantes = PlayerPrefs.GetInt("orlaSeresEscondidos");
 
                 if (visiveis.Length != 0 && visiveis[0] != "")
                 {
-                    aux -= visiveis.Length;
+                    visiveisRestantes -= visiveis.Length;
                 }
                     
                 if (invisiveis.Length != 0 && invisiveis[0] != "")
                 {
-                    aux2 -= invisiveis.Length;
+                    invisiveisRestantes -= invisiveis.Length;
                 }
 
-                if (aux2 == 0 && aux == 0)
+                if (invisiveisRestantes == 0 && visiveisRestantes == 0)
                 {
                     if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "Completa") == 0){
                         complete.Play();
@@ -358,27 +358,27 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                 }
                 
 
-                TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = aux2.ToString();
+                TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = invisiveisRestantes.ToString();
                 break;
 
             case "ilha":
                 visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Ilha"), ",");
                 invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Ilha"), ",");
-                aux = PlayerPrefs.GetInt("ilhaSeresSimples");
-                aux2 = PlayerPrefs.GetInt("ilhaSeresEscondidos");
+                visiveisRestantes = PlayerPrefs.GetInt("ilhaSeresSimples");
+                invisiveisRestantes = PlayerPrefs.GetInt("ilhaSeresEscondidos");
 
                 if (visiveis.Length != 0 && visiveis[0] != "")
                 {
-                    aux -= visiveis.Length;
+                    visiveisRestantes -= visiveis.Length;
                 }
                     
                 if (invisiveis.Length != 0 && invisiveis[0] != "")
                 {
-                    aux2 -= invisiveis.Length;
+                    invisiveisRestantes -= invisiveis.Length;
                 }
 
-                if (aux2 == 0 && aux == 0)
+                if (invisiveisRestantes == 0 && visiveisRestantes == 0)
                 {
                     if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "Completa") == 0)
                     {
@@ -387,27 +387,27 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                     }                        
                 }
 
-                TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = aux2.ToString();
+                TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = invisiveisRestantes.ToString();
                 break;
 
             case "barco":
                 visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Barco"), ",");
                 invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Barco"), ",");
-                aux = PlayerPrefs.GetInt("barcoSeresSimples");
-                aux2 = PlayerPrefs.GetInt("barcoSeresEscondidos");
+                visiveisRestantes = PlayerPrefs.GetInt("barcoSeresSimples");
+                invisiveisRestantes = PlayerPrefs.GetInt("barcoSeresEscondidos");
 
                 if (visiveis.Length != 0 && visiveis[0] != "")
                 {
-                    aux -= visiveis.Length;
+                    visiveisRestantes -= visiveis.Length;
                 }
                     
                 if (invisiveis.Length != 0 && invisiveis[0] != "")
                 {
-                    aux2 -= invisiveis.Length;
+                    invisiveisRestantes -= invisiveis.Length;
                 }
 
-                if (aux2 == 0 && aux == 0)
+                if (invisiveisRestantes == 0 && visiveisRestantes == 0)
                 {
                     if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "Completa") == 0)
                     {
@@ -415,27 +415,27 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                         PlayerPrefs.SetInt(SceneManager.GetActiveScene().name + "Completa", 1);
                     }                       
                 }
-                TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = aux2.ToString();
+                TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = invisiveisRestantes.ToString();
                 break;
 
             case "mercado":
                 visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Mercado"), ",");
                 invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Mercado"), ",");
-                aux = PlayerPrefs.GetInt("mercadoSeresSimples");
-                aux2 = PlayerPrefs.GetInt("mercadoSeresEscondidos");
+                visiveisRestantes = PlayerPrefs.GetInt("mercadoSeresSimples");
+                invisiveisRestantes = PlayerPrefs.GetInt("mercadoSeresEscondidos");
 
                 if (visiveis.Length != 0 && visiveis[0] != "")
                 {
-                    aux -= visiveis.Length;
+                    visiveisRestantes -= visiveis.Length;
                 }
                                     
                 if (invisiveis.Length != 0 && invisiveis[0] != "")
                 {
-                    aux2 -= invisiveis.Length;
+                    invisiveisRestantes -= invisiveis.Length;
                 }
 
-                if (aux2 == 0 && aux == 0)
+                if (invisiveisRestantes == 0 && visiveisRestantes == 0)
                 {
                     if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "Completa") == 0)
                     {
@@ -444,26 +444,26 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                     }
                     
                 }
-                TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = aux2.ToString();
+                TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = invisiveisRestantes.ToString();
                 break;
 
             case "templo":
                 visiveis = Regex.Split(PlayerPrefs.GetString("SeresVisiveis_Templo"), ",");
                 invisiveis = Regex.Split(PlayerPrefs.GetString("SeresInvisiveis_Templo"), ",");
-                aux = PlayerPrefs.GetInt("temploSeresSimples");
-                aux2 = PlayerPrefs.GetInt("temploSeresEscondidos");
+                visiveisRestantes = PlayerPrefs.GetInt("temploSeresSimples");
+                invisiveisRestantes = PlayerPrefs.GetInt("temploSeresEscondidos");
                 
                 if (visiveis.Length != 0 && visiveis[0] != "")
                 {
-                    aux -= visiveis.Length;
+                    visiveisRestantes -= visiveis.Length;
                 }
                     
                 if (invisiveis.Length != 0 && invisiveis[0] != "")
                 {
-                    aux2 -= invisiveis.Length;
+                    invisiveisRestantes -= invisiveis.Length;
                 }
-                if (aux2 == 0 && aux == 0)
+                if (invisiveisRestantes == 0 && visiveisRestantes == 0)
                 {
                     if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name + "Completa") == 0)
                     {
@@ -472,30 +472,30 @@ public class conhaUI : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
                     }                       
                 }
 
-                TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = aux2.ToString();
+                TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                TextoInvisivel.GetComponent<TextMeshProUGUI>().text = invisiveisRestantes.ToString();
                 break;
 
             case "calabouco":
                 if (PlayerPrefs.GetInt("etapaAtual") == 1)
                 {
-                    aux = PlayerPrefs.GetInt("fase1seresEncontrados");
-                    TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                    if (aux == 0 && !tocouCompleto)
+                    visiveisRestantes = PlayerPrefs.GetInt("fase1seresEncontrados");
+                    TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                    if (visiveisRestantes == 0 && !tocouCompleto)
                     {
                         complete.Play();
                     }
-                    tocouCompleto = aux == 0;
+                    tocouCompleto = visiveisRestantes == 0;
                 }
                 if (PlayerPrefs.GetInt("etapaAtual") == 2)
                 {
-                    aux = PlayerPrefs.GetInt("fase2seresEncontrados");
-                    TextoVisivel.GetComponent<TextMeshProUGUI>().text = aux.ToString();
-                    if (aux == 0 && !tocouCompleto)
+                    visiveisRestantes = PlayerPrefs.GetInt("fase2seresEncontrados");
+                    TextoVisivel.GetComponent<TextMeshProUGUI>().text = visiveisRestantes.ToString();
+                    if (visiveisRestantes == 0 && !tocouCompleto)
                     {
                         complete.Play();
                     }
-                    tocouCompleto = aux == 0;
+                    tocouCompleto = visiveisRestantes == 0;
                 }               
                 break;
         }
