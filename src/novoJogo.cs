@@ -29,11 +29,11 @@ public class novoJogo : MonoBehaviour, IPointerDownHandler
             
         while (isMouseDown)
         {
-            var elapsedTime = Time.time - startTime;
-            slider.value = elapsedTime;
+            var holdTime = Time.time - startTime;
+            slider.value = holdTime;
             yield return new WaitForSeconds(0.01f);
 
-            if(elapsedTime >= 2)
+            if(holdTime >= 2)
             {
                 loadScene.SetActive(true);
             }
