@@ -40,9 +40,7 @@ public class Locate : MonoBehaviour
     /// </summary>
     void Start()
     {
-        // GetComponent called on a component searches that component's GameObject, so both calls
-        // resolve to the same Image on atual.
-        localAtual = atual.GetComponent<Image>().GetComponent<Image>().color;
+        localAtual = atual.GetComponent<Image>().color;
         localVazio = vazio.GetComponent<Image>().color;
         localVisitou = visitou.GetComponent<Image>().color;      
 
