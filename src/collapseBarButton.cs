@@ -8,8 +8,6 @@ public class collapseBarButton : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Must match the expanded x set below, or the first comparison fails and the bar expands
-        // instead of collapsing.
         initialPositionX = 3.71f;
         // Records the bar's starting x, so the first click collapses the bar only if it starts at
         // 3.71.
@@ -33,7 +31,7 @@ public class collapseBarButton : MonoBehaviour
             PlayerPrefs.SetFloat("positionBar", 1.73f);
         }else{
             Debug.Log("Voltou");
-            bar.transform.position = new Vector3 (3.71f, 0.4712351f, 0.0194921f);
+            bar.transform.position = new Vector3 (initialPositionX, 0.4712351f, 0.0194921f);
             transform.rotation = Quaternion.Euler(0, 0, 90);
             PlayerPrefs.SetFloat("positionBar", initialPositionX);
         }
