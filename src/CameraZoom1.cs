@@ -73,8 +73,7 @@ public class CameraZoom1 : MonoBehaviour
                     // below.
                     speedTouch0 = Input.GetTouch (0).deltaPosition.magnitude / Input.GetTouch (0).deltaTime;
                     speedTouch1 = Input.GetTouch (1).deltaPosition.magnitude / Input.GetTouch (1).deltaTime;
-                    // touchDelta is positive when the fingers spread, so spreading zooms in. For
-                    // example, distances of 120 now and 100 before give 20.
+                    // touchDelta is positive when the fingers spread, so spreading zooms in.
                     zoomTarget -= touchDelta * multiplicador;
 
                     // move in

@@ -40,8 +40,6 @@ public class Zoom : MonoBehaviour
                     {
                         if(transform.position.x <= cam.transform.position.x && transform.position.y <= cam.transform.position.y)
                         {
-                            // Worked example: an axis value of 0.5 at a deltaTime of 1/60 gives
-                            // 0.5 × 60 × 1/60 = 0.5 units.
                             pan.x = Input.GetAxis("Mouse X") * panSpeed * Time.deltaTime;
                             pan.y = Input.GetAxis("Mouse Y") * panSpeed * Time.deltaTime;
                         }
@@ -100,9 +98,7 @@ public class Zoom : MonoBehaviour
             }
         }
 
-        // The clamp runs before the wheel change, so one frame can leave the size outside 2–6. For
-        // example, a size of 6 with a scroll of −0.1 becomes 7 and is pulled back to 6 on the next
-        // frame.
+        // The clamp runs before the wheel change, so one frame can leave the size outside 2–6.
         if (cam2.m_Lens.OrthographicSize <= 2)
         {
             cam2.m_Lens.OrthographicSize = 2;

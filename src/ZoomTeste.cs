@@ -40,8 +40,6 @@ public class ZoomTeste : MonoBehaviour
                     {
                         if(transform.position.x <= cam.transform.position.x && transform.position.y <= cam.transform.position.y)
                         {
-                            // Worked example: a mouse axis of 0.5 at a deltaTime of 1/60 moves 0.5
-                            // × 60 × 1/60 = 0.5 units.
                             pan.x = Input.GetAxis("Mouse X") * panSpeed * Time.deltaTime;
                             pan.y = Input.GetAxis("Mouse Y") * panSpeed * Time.deltaTime;
                         }
@@ -101,7 +99,6 @@ public class ZoomTeste : MonoBehaviour
         }
 
         // The size is clamped before the wheel is applied, so it can overshoot 2–6 for one frame.
-        // A size of 2 with a scroll of 0.1 becomes 1, then snaps back to 2 on the next frame.
         if (cam2.m_Lens.OrthographicSize <= 2)
         {
             cam2.m_Lens.OrthographicSize = 2;

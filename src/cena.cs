@@ -12,8 +12,7 @@ public class cena : MonoBehaviour
     public float tempoInicial;
     public string scene;
     /// <summary>
-    /// Centres a 200×300 window using the screen size when the object is created. For example,
-    /// 1920×1080 gives x 860 and y 390.
+    /// Centres a 200×300 window using the screen size when the object is created.
     /// </summary>
     Rect windowRect = new Rect ((Screen.width - 200) / 2, (Screen.height - 300) / 2, 200, 300);
     private float delay = 5f;
@@ -110,8 +109,7 @@ public class cena : MonoBehaviour
        contador -= Time.deltaTime;
 
         // Every 5 s, the elapsed time is added to the stored total and tempoInicial moves up to
-        // now. Later flushes therefore count only new time. For example, at t = 12 with
-        // tempoInicial = 7, the total gains 5.
+        // now. Later flushes therefore count only new time.
         if (contador <= 0) {
 				PlayerPrefs.SetFloat("TempoDeJogoTotal", tempoFinal - tempoInicial + PlayerPrefs.GetFloat("TempoDeJogoTotal"));
             tempoInicial = tempoFinal;
